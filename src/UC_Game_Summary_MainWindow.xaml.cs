@@ -1,5 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using System.Xml.Linq;
 
 namespace UC_Dynamic
@@ -37,6 +42,8 @@ namespace UC_Dynamic
             sRecordPath = args.Length > 1 ? args[1] : "GameHighlights.xml";
             xdRecords = XDocument.Load(sRecordPath);
             GameHighlightsVersion = new Version((string)xdRecords.Root.Attribute("Version"));
+
+            ShowGames();
         }
 
         //Resources/_name.xamlを読んでウィンドウのResourcesにマージする
@@ -46,6 +53,81 @@ namespace UC_Dynamic
             dictionary.Source = new Uri("Resources/" + _name + ".xaml", UriKind.Relative);
             this.Resources.MergedDictionaries.Add(dictionary);
             return dictionary;
+        }
+
+        //ゲームのアイコン（Icon属性がなければnull）：記録ファイルのフォルダからの相対パス
+        private ImageBrush GetGameIcon(XElement _game)
+        {
+            string sIcon = (string)_game.Attribute("Icon");
+            if (sIcon == null)
+                return null;
+            string sFolder = Path.GetDirectoryName(Path.GetFullPath(sRecordPath));
+            return new ImageBrush(new BitmapImage(new Uri(Path.Combine(sFolder, sIcon))));
+        }
+
+        //ゲーム選択ComboBoxを作り直す（選択中のゲームはそのまま）
+        private void ShowGames()
+        {
+            int iSelected = cb_GS_Games.SelectedIndex;
+            cb_GS_Games.Items.Clear();
+            foreach (XElement game in xdRecords.Root.Elements("Game"))
+            {
+                UC_IconComboBox item = new UC_IconComboBox(this, cb_GS_Games, cb_GS_Games.Items.Count, GameAllMatchDelete);
+                item.tb_GS_Game_Name.Text = (string)game.Attribute("Name");
+                item.tb_GS_Game_id.Text = (string)game.Attribute("ID");
+                item.tb_GS_Match_Count.Text = game.Elements("Match").Count().ToString();
+                item.tb_GS_Label_Match.Text = (string)FindResource("Str_GS_Match");
+                item.tb_GS_LastMatch_Time.Text = (string)game.Elements("Match").LastOrDefault()?.Attribute("StartTime");
+                item.cv_GS_Game_Icon.Background = GetGameIcon(game);
+                cb_GS_Games.Items.Add(item);
+            }
+            cb_GS_Games.SelectedIndex = iSelected;
+        }
+
+        //選択中のゲーム（未選択ならnull）
+        private XElement SelectedGame()
+        {
+            return xdRecords.Root.Elements("Game").ElementAtOrDefault(cb_GS_Games.SelectedIndex);
+        }
+
+        //ゲーム選択：そのゲームのマッチリストを作り直す
+        private void Cb_GS_Games_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            gr_GS_MatchList.Children.Clear();
+            if (SelectedGame() == null)
+                return;
+            foreach (XElement match in SelectedGame().Elements("Match"))
+            {
+                int i = gr_GS_MatchList.Children.Count;
+                UC_MatchItem item = new UC_MatchItem(i, (string)match.Attribute("Title"), i, MatchSelect, MatchDelete);
+                item.tb_GS_Match_ID.Text = (string)match.Attribute("ID");
+                item.tb_GS_Match_Start_Time.Text = (string)match.Attribute("StartTime");
+                item.tb_GS_Match_Info.Text = (string)match.Attribute("Info");
+                gr_GS_MatchList.Children.Add(item);
+            }
+        }
+
+        //マッチ選択：クリックされた項目だけチェックする
+        private void MatchSelect(object sender, EventArgs e)
+        {
+            foreach (UC_MatchItem item in gr_GS_MatchList.Children)
+                item.rb_GS_MatchItem.IsChecked = item == sender;
+        }
+
+        //マッチ削除
+        private void MatchDelete(object sender, EventArgs e)
+        {
+            SelectedGame().Elements("Match").ElementAt(((UC_MatchItem)sender).match_index).Remove();
+            xdRecords.Save(sRecordPath);
+            ShowGames();
+        }
+
+        //ゲームの全マッチ削除
+        private void GameAllMatchDelete(object sender, EventArgs e)
+        {
+            xdRecords.Root.Elements("Game").ElementAt(((UC_IconComboBox)sender).index).Elements("Match").Remove();
+            xdRecords.Save(sRecordPath);
+            ShowGames();
         }
     }
 }
