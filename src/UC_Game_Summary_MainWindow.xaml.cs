@@ -44,6 +44,15 @@ namespace UC_Dynamic
             GameHighlightsVersion = new Version((string)xdRecords.Root.Attribute("Version"));
 
             ShowGames();
+
+            //ゲーム別設定のリスト
+            foreach (XElement game in xdRecords.Root.Elements("Game"))
+            {
+                UC_Settings_Games_Child child = new UC_Settings_Games_Child(this, (string)game.Attribute("ID"), GetGameIcon(game), (string)game.Attribute("Name"), (bool?)game.Attribute("Enable") ?? true);
+                child.Ch_GS_Setting_Games_Enable_Handler += Ch_GS_Setting_Games_Enable;
+                child.Ch_GS_Setting_Games_Disable_Handler += Ch_GS_Setting_Games_Disable;
+                sp_GS_Settings_Games.Children.Add(child);
+            }
         }
 
         //Resources/_name.xamlを読んでウィンドウのResourcesにマージする
@@ -128,6 +137,21 @@ namespace UC_Dynamic
             xdRecords.Root.Elements("Game").ElementAt(((UC_IconComboBox)sender).index).Elements("Match").Remove();
             xdRecords.Save(sRecordPath);
             ShowGames();
+        }
+
+        //ゲームごとの有効/無効：senderはゲームID
+        private void Ch_GS_Setting_Games_Enable(object sender, EventArgs e)
+        {
+            SaveGameEnable((string)sender, true);
+        }
+        private void Ch_GS_Setting_Games_Disable(object sender, EventArgs e)
+        {
+            SaveGameEnable((string)sender, false);
+        }
+        private void SaveGameEnable(string _sGameID, bool _bIsEnable)
+        {
+            xdRecords.Root.Elements("Game").First(game => (string)game.Attribute("ID") == _sGameID).SetAttributeValue("Enable", _bIsEnable);
+            xdRecords.Save(sRecordPath);
         }
     }
 }
