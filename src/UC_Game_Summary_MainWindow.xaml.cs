@@ -103,9 +103,10 @@ namespace UC_Dynamic
         private void Cb_GS_Games_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             gr_GS_MatchList.Children.Clear();
-            if (SelectedGame() == null)
+            XElement game = SelectedGame();
+            if (game == null)
                 return;
-            foreach (XElement match in SelectedGame().Elements("Match"))
+            foreach (XElement match in game.Elements("Match"))
             {
                 int i = gr_GS_MatchList.Children.Count;
                 UC_MatchItem item = new UC_MatchItem(i, (string)match.Attribute("Title"), i, MatchSelect, MatchDelete);
